@@ -1,0 +1,7 @@
+namespace Express_printer.cache
+{
+    public class LockEntity
+    {
+        public static object TASK_LOCK = new object();
+    }
+}

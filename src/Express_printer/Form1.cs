@@ -47,6 +47,7 @@ namespace Express_printer
                 if (!EPrinterStatus.空闲.ToString().Equals(PrinterStatus))
                 {
                     this.textBox2.Text = "打印机正忙，请稍后发送打印任务";
+                    return;
                 }
                 //选择打印机
                 btFormat = btApp.Formats.Open(ConfigurationManager.AppSettings["templatePath"].ToString(), false, "");

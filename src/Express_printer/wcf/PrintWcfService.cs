@@ -174,6 +174,7 @@ namespace Express_printer.wcf
             BarTender.Application btApp = new BarTender.Application();
             //创建Format对象
             BarTender.Format btFormat = new BarTender.Format();
+            string localStr = null;
             try
             {
                 msg = string.Empty;
@@ -182,21 +183,27 @@ namespace Express_printer.wcf
                 {
                     btFormat.SetNamedSubStringValue(p.Key, p.Value.ToString());
                 }
-                string localStr = "C:\\pic\\" + (long)(DateTime.Now - Convert.ToDateTime("1970-01-01 08:00:00")).TotalMilliseconds + ".jpg";
-                btFormat.ExportToFile(localStr, "jpg", BtColors.btColors24Bit, BtResolution.btResolutionPrinter, BtSaveOptions.btSaveChanges);
+                localStr = "C:\\pic\\" + (long)(DateTime.Now - Convert.ToDateTime("1970-01-01 08:00:00")).TotalMilliseconds + ".jpg";
+                btFormat.ExportToFile(localStr, "jpg", BtColors.btColors24Bit, BtResolution.btResolutionPrinter, BtSaveOptions.btDoNotSaveChanges);
                 string oriBase64Str = FileHelper.GetBase64Str(localStr);
-                Bitmap bmp = FileHelper.Base64ToBitmap(oriBase64Str);
-                Bitmap bmp_Target = new Bitmap(width, height);
-                using (Graphics g = Graphics.FromImage(bmp_Target))
+                using (Bitmap bmp = FileHelper.Base64ToBitmap(oriBase64Str))
+                using (Bitmap bmp_Target = new Bitmap(width, height))
                 {
-                    g.DrawImage(bmp, new Rectangle(0, 0, width, height), new Rectangle(0, 0, bmp.Width, bmp.Height), GraphicsUnit.Pixel);
+                    using (Graphics g = Graphics.FromImage(bmp_Target))
+                    {
+                        g.DrawImage(bmp, new Rectangle(0, 0, width, height), new Rectangle(0, 0, bmp.Width, bmp.Height), GraphicsUnit.Pixel);
+                    }
+                    string base64Str = FileHelper.GetBase64Str(bmp_Target);
+                    File.Delete(localStr);
+                    return "data:image/png;base64," + base64Str;
                 }
-                string base64Str = FileHelper.GetBase64Str(bmp_Target);
-                File.Delete(localStr);
-                return "data:image/png;base64," + base64Str;
             }
             catch (Exception ex)
             {
+                if (File.Exists(localStr))
+                {
+                    File.Delete(localStr);
+                }
                 msg = ex.Message;
                 return string.Empty;
             }

@@ -1,21 +1,21 @@
 namespace Express_printer.constant
 {
-    //
-    // 摘要:
-    //     System.Management.ManagementBaseObject.PrinterStatus属性的枚举值
+    /// <summary>
+    /// System.Management.ManagementBaseObject.PrinterStatus属性的枚举值
+    /// </summary>
     public enum EPrinterStatus
     {
-        //
-        // 摘要:
-        //     脱机打印机
+        /// <summary>
+        /// 脱机打印机
+        /// </summary>
         脱机 = 7,
-        //
-        // 摘要:
-        //     打印机正在打印
+        /// <summary>
+        /// 打印机正在打印
+        /// </summary>
         打印中 = 4,
-        //
-        // 摘要:
-        //     空闲打印机
+        /// <summary>
+        /// 空闲打印机
+        /// </summary>
         空闲 = 3
     }
 }
